@@ -19,9 +19,7 @@ public class GameLoop : MonoBehaviour {
         int args = 0;
         while (true) {
             for (int i = 0; i < 10; i++) {
-                // Input.GetKey reports the key as held, so holding the current key while a new one
-                // is chosen is not needed; a held key counts on the first frame it is checked.
-                while (!Input.GetKey(k)) {
+                while (!Input.GetKeyDown(k)) {
                     BuildLine(k.ToString(), Mathf.CeilToInt(secs), args);
                     secs = Mathf.Clamp(secs - Time.deltaTime, 0f, 1000f);
                     // Clamp floors secs at exactly 0, so the comparison succeeds once time runs
@@ -38,6 +36,7 @@ public class GameLoop : MonoBehaviour {
                 // 0.9, shown as 1.
                 secs += Random.Range(0.25f, 1f);
                 k = keys[Random.Range(0, keys.Length)];
+                yield return new WaitForEndOfFrame();
             }
             // args counts completed rounds of ten correct keys, not single keys.
             args++;

@@ -43,8 +43,7 @@ namespace UnityEngine {
 
     public static class Input {
         public static KeyCode? down;
-        public static bool GetKey(KeyCode key) => down == key;
-        public static bool GetKeyDown(KeyCode key) => GetKey(key);
+        public static bool GetKeyDown(KeyCode key) => down == key;
     }
 
     public static class Random {

@@ -29,10 +29,11 @@ public class GameLoopTests {
     [Fact]
     public void TenRightKeysWinAnArgument() {
         ToPrompt();
-        for (int i = 0; i < 10; i++) {
+        for (int i = 1; i <= 100; i++) {
             Run(0f, Enum.Parse<KeyCode>(Scene.game.text.text.Split('\'')[1]));
+            Run(0f);
+            Assert.Contains("won <color=cyan>" + i / 10 + "<", Run(0f));
         }
-        Assert.Contains("won <color=cyan>1<", Run(0f));
     }
 
     [Fact]
